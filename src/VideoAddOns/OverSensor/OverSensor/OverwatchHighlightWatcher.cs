@@ -1,0 +1,33 @@
+using System.IO;
+using SensorShared.FileAccess;
+using SensorShared.OverallGameState;
+
+namespace OverSensor
+{
+    public class OverwatchHighlightWatcher
+    {
+        private readonly SensorFileAddWatcher _fileAddWatcher = new SensorFileAddWatcher(OverwatchConsts.TimeBetweenVideoFolderExistenceChecksInMs);
+
+        public OverwatchHighlightWatcher()
+        {
+            _fileAddWatcher.Added += fileAddWatcher_Added;
+        }
+
+        public void SetVideoDirectory(string dir)
+        {
+            _fileAddWatcher.Reset();
+            _fileAddWatcher.AddDirectoryWatcher(dir, "*.*");
+        }
+
+        private static void fileAddWatcher_Added(FileSystemEventArgs args)
+        {
+            var video = args.FullPath;
+            OverallGameStateLogger.AddMessage("Overwatch Highlight Added '" + video + "'");
+        }
+
+        public void DoTick()
+        {
+            _fileAddWatcher.DoTick();
+        }
+    }
+}
