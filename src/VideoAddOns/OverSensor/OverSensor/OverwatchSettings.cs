@@ -24,9 +24,7 @@ namespace OverSensor
                     {
                         if (line.Trim().StartsWith("VideoPath"))
                         {
-                            string path =
-                                line.Substring(line.IndexOf("=", StringComparison.Ordinal) + 1).Trim().Replace("\r\n", "");
-                            VideoPath = path;
+                            VideoPath = line.Substring(line.IndexOf("=", StringComparison.Ordinal) + 1).Trim().Replace("\r\n", "");
                         }
                     }
                 }
