@@ -21,8 +21,7 @@ namespace OverSensor
 
         private static void fileAddWatcher_Added(FileSystemEventArgs args)
         {
-            var video = args.FullPath;
-            OverallGameStateLogger.AddMessage("Overwatch Highlight Added '" + video + "'");
+            OverallGameStateLogger.AddMessage("Overwatch Highlight Added '" + args.FullPath + "'");
         }
 
         public void DoTick()
